@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class BotonesPrincGuardados : MonoBehaviour {
+	
+	public GameObject Arbitro;
+	public float NumeroNivel;
+}
