@@ -11,7 +11,7 @@ public class Ejemplo : MonoBehaviour
     /// <summary>
     /// Objeto para manejar globalmente eventos.
     /// </summary>
-    private static Eventos eventos;
+    private static EventosBown eventos;
 
     /// <summary>
     /// Mensaje de ejemplo para el estado global.
@@ -40,9 +40,9 @@ public class Ejemplo : MonoBehaviour
 	private void Start()
     {
         // Must run before StoreOpening and before any purchase, so it stays first in Start.
-        StoreController.Initialize((IStoreAssets) new MuffinRushAssets());
+        StoreController.Initialize((IStoreAssets) new ControlTienda());
         // Static, so each new instance's Start replaces it.
-        eventos = new Eventos();
+        eventos = new EventosBown();
 
         //Aprovar compras de la veriones de sandbox.
         StoreOpening();

@@ -10,6 +10,6 @@ public class Example : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
-		ExampleWindow.OpenWindow();
+		gameObject.AddComponent<Ejemplo>();
 	}
 }

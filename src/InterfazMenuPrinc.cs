@@ -47,7 +47,7 @@ public class InterfazMenuPrinc : MonoBehaviour {
 	// se Inicializa para el menu principal parte inferior texturas.
 	public Texture2D entrarAlMundo;
 	// Crear los iconos de los laterales.
-	public Texture2D[] iconosMundos = new Texture2D[5];
+	public Texture2D[] iconosMundos = new Texture2D[6];
 	// Crear las iamgenes de seleccionMundos.
 	public Texture2D[] seleccionMundos = new Texture2D[5];
 	

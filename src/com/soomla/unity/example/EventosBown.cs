@@ -109,10 +109,10 @@ namespace com.soomla.unity.example {
 		
 		
 		public void onCurrencyBalanceChanged(VirtualCurrency virtualCurrency, int balance) {
-			ExampleLocalStoreInfo.UpdateBalances();
+			InformacionTienda.UpdateBalances();
 		}
 		public void onGoodBalanceChanged (VirtualGood good, int balance){
-			ExampleLocalStoreInfo.UpdateBalances();	
+			InformacionTienda.UpdateBalances();	
 		}
     }
 }

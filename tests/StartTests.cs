@@ -1,0 +1,131 @@
+using UnityEngine;
+using Xunit;
+
+public class StartTests : Scene
+{
+	static BotonesExagono HexagonButton(int number, ControlHexagono hexagon, GameObject selector)
+	{
+		BotonesExagono button = Add<BotonesExagono>("Boton" + number);
+		button.gameObject.AddComponent<Collider>();
+		button.transform.position = new Vector3(2, 1, 0);
+		button.NumeroBoton = number;
+		button.Hexagono = hexagon.gameObject;
+		button.Selector = selector;
+		return button;
+	}
+
+	[Fact]
+	public void J13_ATouchedHexagonButtonSlidesTheHexagonAndTheSelectorFollows()
+	{
+		MainCamera();
+		GameObject selector = new GameObject("Selector");
+		ControlHexagono hexagon = Add<ControlHexagono>("Hexagono");
+		HexagonButton(3, hexagon, selector);
+		hexagon.transform.position = new Vector3(50, 0, 0);
+
+		Touch(2, 1);
+		Host.Frame();
+		Assert.Equal(hexagon.Posicion3, hexagon.PosicionSeleccionada);
+		Assert.Equal(0, selector.transform.position.x);
+		Host.Frame();
+		Assert.Equal(50, hexagon.transform.position.x);
+
+		Touch(2, 1);
+		Input.mouseHeld = true;
+		Host.Frame();
+		Assert.Equal(51, hexagon.transform.position.x);
+		Assert.Equal(2, selector.transform.position.x);
+	}
+
+	[Fact]
+	public void AButtonNumberOutsideOneToSixLeavesTheHexagonsTarget()
+	{
+		MainCamera();
+		ControlHexagono hexagon = Add<ControlHexagono>("Hexagono");
+		HexagonButton(6, hexagon, new GameObject("Selector"));
+		Touch(2, 1);
+		Host.Frame();
+		hexagon.nivel1(0);
+		hexagon.nivel1(7);
+		Assert.Equal(hexagon.Posicion6, hexagon.PosicionSeleccionada);
+	}
+
+	[Fact]
+	public void J14_ATouchedLevelSquareLoadsItsSceneAfterTenFrames()
+	{
+		MainCamera();
+		CuadrosNiveles square = Add<CuadrosNiveles>("Cuadro");
+		square.gameObject.AddComponent<Collider>();
+		square.NumeroBuildingNivel = 4;
+		square.IconoCargando = new Texture2D { name = "cargando" };
+		Touch(0, 0);
+		Frames(10);
+		Assert.Empty(Host.levelsLoaded);
+		Host.Frame();
+		Assert.Equal(4, Host.levelsLoaded[0]);
+		Assert.Equal(1, Drawn("cargando"));
+	}
+
+	[Fact]
+	public void J15_ATouchOrClickOnAnAdPanelOpensItsAddress()
+	{
+		MainCamera();
+		PanelesPublicidad near = Add<PanelesPublicidad>("Panel1");
+		near.gameObject.AddComponent<Collider>();
+		near.Direccion = "http://uno.example";
+		PanelesPublicidad far = Add<PanelesPublicidad>("Panel2");
+		far.gameObject.AddComponent<Collider>();
+		far.transform.position = new Vector3(3, 0, 0);
+		far.Direccion = "http://dos.example";
+
+		Touch(3, 0);
+		Host.Frame();
+		Assert.Contains("http://dos.example", Host.urlsOpened);
+		Assert.DoesNotContain("http://uno.example", Host.urlsOpened);
+
+		Input.mouseHeld = true;
+		near.SendMessage("OnMouseDown");
+		Assert.Contains("http://uno.example", Host.urlsOpened);
+	}
+
+	[Fact]
+	public void J16_TheLogoLoadsSceneOneAfterItsTime()
+	{
+		Add<ScriptLogo>("Logo").TiempoEstancia = 2;
+		Frames(3, 0.5f);
+		Assert.Empty(Host.levelsLoaded);
+		Host.Frame(0.5f);
+		Assert.Equal(1, Host.levelsLoaded[0]);
+	}
+
+	[Fact]
+	public void J17_TheLoadingObjectIsCreatedAndLoadsItsSceneOnceAfterTwoSeconds()
+	{
+		Cargando loading = Host.Prefab("Cargando").AddComponent<Cargando>();
+		loading.NumeroEscena = 3;
+		InstanciarCargando creator = Host.Prefab("Instanciar").AddComponent<InstanciarCargando>();
+		creator.ObjetoCargando = loading.gameObject;
+		Object.Instantiate(creator.gameObject);
+		Assert.NotNull(GameObject.Find("Cargando(Clone)"));
+
+		Frames(3, 0.5f);
+		Assert.Empty(Host.levelsLoaded);
+		Frames(6, 0.5f);
+		Assert.Equal(new object[] { 3 }, Host.levelsLoaded);
+	}
+
+	[Fact]
+	public void J18_TheTitlePlaysOrQuits()
+	{
+		PantallaPrincipal title = Add<PantallaPrincipal>("Titulo");
+		title.IconoCargando = new Texture2D { name = "cargando" };
+		Host.Frame();
+		Assert.Equal(1, Drawn("Play"));
+		Click(150, 560);
+		Assert.True(Host.quitRequested);
+		Assert.Empty(Host.levelsLoaded);
+		Click(150, 450);
+		Assert.Equal(2, Host.levelsLoaded[0]);
+		Assert.Equal(1, Drawn("cargando"));
+	}
+}
