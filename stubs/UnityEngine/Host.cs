@@ -58,7 +58,7 @@ namespace UnityEngine
 		public static void Frame(float seconds = 0.02f)
 		{
 			Time.deltaTime = seconds * Time.timeScale;
-			foreach (MonoBehaviour script in scripts.Where(s => s.enabled && !s.started && s.gameObject.inScene).ToList())
+			foreach (MonoBehaviour script in scripts.Where(s => Runs(s, false)).ToList())
 			{
 				if (!Runs(script, false))
 					continue;
