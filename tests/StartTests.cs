@@ -128,4 +128,39 @@ public class StartTests : Scene
 		Assert.Equal(2, Host.levelsLoaded[0]);
 		Assert.Equal(1, Drawn("cargando"));
 	}
+
+	[Fact]
+	public void J32_APhaseButtonOfTheWorldsMenuLoadsItsSceneOnce()
+	{
+		MenusSeleccion select = Add<MenusSeleccion>("MenuSeleccion");
+		select.nivelSeleccion = 2;
+		select.texturaCargando = new Texture2D { name = "cargando" };
+		for (int k = 0; k < 4; k++)
+			select.estrellasPuntuacion[k] = new Texture2D { name = "estrellas" + (k + 1) };
+		PlayerPrefs.SetInt("Nivel2Fase1", 3);
+		PlayerPrefs.SetInt("Nivel2Fase2", -1);
+		Host.Frame();
+		Assert.Equal(1, Drawn("estrellas3"));
+		Assert.Equal(0, Drawn("Nivel 2"));
+		Assert.Equal(1, Drawn("Nivel 3"));
+
+		Click(200, 270);
+		Assert.Equal(1, Drawn("cargando"));
+		Assert.Empty(Host.levelsLoaded);
+		Frames(2, 0.1f);
+		Assert.Equal(new object[] { "Nivel2Fase3" }, Host.levelsLoaded);
+	}
+
+	[Fact]
+	public void J33_TheFinalMenuLoadsTheFinalLevelOnceAndItsBackButtonTheMainMenu()
+	{
+		MenusSeleccionFinal select = Add<MenusSeleccionFinal>("MenuSeleccionFinal");
+		select.texturaCargando = new Texture2D { name = "cargando" };
+		Click(200, 300);
+		Assert.Equal(1, Drawn("cargando"));
+		Assert.Empty(Host.levelsLoaded);
+		Host.Frame(0.1f);
+		Click(600, 580);
+		Assert.Equal(new object[] { "NivelFinal", "MenuPrincipal" }, Host.levelsLoaded);
+	}
 }
