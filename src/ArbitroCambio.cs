@@ -18,10 +18,12 @@ public class ArbitroCambio : MonoBehaviour {
 	private static ArbitroCambio instance;
 	
 	void Awake(){
-		if(instance == null ){
-			instance = this;
-			DontDestroyOnLoad(gameObject);
+		// The copy of a scene loaded again takes over from the one kept from before.
+		if(instance != null ){
+			Destroy(instance.gameObject);
 		}
+		instance = this;
+		DontDestroyOnLoad(gameObject);
 	}
 
 	void Start () {

@@ -11,8 +11,7 @@ public class BotonesExagono : MonoBehaviour {
 	
 	// Updatea comprueba si has presionado el boton.
 	void Update () {
-		// Each new touch raycasts from the main camera and sends "Selected" to whatever collider
-		// it hits. Every instance of this script does this for the same touch.
+		// Each new touch raycasts from the main camera; the button it hits runs Selected.
 		foreach( Touch touch in Input.touches){
 			// El toque comienza.
 			if( touch.phase == TouchPhase.Began){
@@ -24,8 +23,8 @@ public class BotonesExagono : MonoBehaviour {
 				RaycastHit hit;
 				
 				// Si tocas en algun objecto que tenga el "selected", se ejecutara.
-				if(Physics.Raycast(ray,out hit)){
-					hit.transform.SendMessage("Selected");
+				if(Physics.Raycast(ray,out hit) && hit.transform == transform){
+					Selected();
 				}	
 			}	
 		}

@@ -236,11 +236,11 @@ public class ControlPersonaje : MonoBehaviour {
 
         }
 
-        //Si el total de vidas es igual a cero llamar al evento GameOver
+        //Si el total de vidas es igual o menor a cero llamar al evento GameOver
 
-        if (totalVidas == 0)
+        if (totalVidas <= 0)
         {
-            // Called every frame while lives are zero. SetGameOver only acts while playing.
+            // Called every frame while no lives are left. SetGameOver only acts while playing.
             SetGameOver();
         }
 

@@ -25,8 +25,8 @@ public class CuadrosNiveles : MonoBehaviour {
 				RaycastHit hit;
 				
 				// Si tocas en algun objecto que tenga el "selected", se ejecutara.
-				if(Physics.Raycast(ray,out hit)){
-					hit.transform.SendMessage("Selected");
+				if(Physics.Raycast(ray,out hit) && hit.transform == transform){
+					Selected();
 				}	
 			}
 		}

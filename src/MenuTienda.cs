@@ -43,6 +43,8 @@ public class MenuTienda : MonoBehaviour {
 	/// One texture for each of the six cases in ComprarConDinero, in the same order.
 	/// </summary>
 	public Texture2D[] texturaCompras = new Texture2D[6];
+	// The frame in which a page of the store was closed: Escape in that frame does not leave the store.
+	private int cuadroCerrado = -1;
 
 	private static GameObject arbitroTienda;
 	private static ArbitroTienda controlTienda;
@@ -149,6 +151,7 @@ public class MenuTienda : MonoBehaviour {
 					numeroDescripcion = 0;
 					descripcionActiva = false;
 					estadoCompra = " ";
+					cuadroCerrado = Time.frameCount;
 				}
 				GUI.Label(new Rect(175, 215, 300, 100), estadoCompra, estiloDescripcion);
 			}
@@ -161,7 +164,7 @@ public class MenuTienda : MonoBehaviour {
 			}
 			
 			//Salir Menu
-			if (GUI.Button(new Rect(564, 544, 210, 80), " ", estiloEnBlanco) || Input.GetKeyDown(KeyCode.Escape)){
+			if (GUI.Button(new Rect(564, 544, 210, 80), " ", estiloEnBlanco) || (Input.GetKeyDown(KeyCode.Escape) && cuadroCerrado != Time.frameCount)){
 				controlArbitroCambio.CambioInterfaces(1);
 			}
 			
@@ -213,6 +216,7 @@ public class MenuTienda : MonoBehaviour {
 			//Salir Menu
 			if (GUI.Button(new Rect(564, 544, 210, 80), " ", estiloEnBlanco) || Input.GetKeyDown(KeyCode.Escape)){
 				comprarConDinero = false;
+				cuadroCerrado = Time.frameCount;
 			}
 			
 		}

@@ -24,6 +24,8 @@ public class MenusSeleccion : MonoBehaviour {
 	public Texture2D imagenPrincipal;
 	private float tiempoCargar;
 	private bool invocarEscena;
+	// The frame in which the options page was closed: Escape in that frame does not leave the menu.
+	private int cuadroCerrado = -1;
 		public Texture2D texturaCargando;
 	//Cuando arranca.
 	void Start(){
@@ -295,7 +297,7 @@ public class MenusSeleccion : MonoBehaviour {
 			}
 			
 			// Escape goes back to the main menu through the same countdown as the stage buttons.
-			if(GUI.Button(new Rect(500+64,480+64,210,80)," ",estiloEnBlanco) || Input.GetKeyDown(KeyCode.Escape)){
+			if(GUI.Button(new Rect(500+64,480+64,210,80)," ",estiloEnBlanco) || (Input.GetKeyDown(KeyCode.Escape) && cuadroCerrado != Time.frameCount)){
 				//Invocar Menu.
 				cadenaInvocar = "MenuPrincipal";
 				tiempoCargar = 0.1f;
@@ -353,6 +355,7 @@ public class MenusSeleccion : MonoBehaviour {
 			if(GUI.Button(new Rect(500+64,480+64,210,80)," ",estiloEnBlanco)|| Input.GetKeyDown(KeyCode.Escape)){
 				//Invocar Menu.
 				menuOpciones = false;
+				cuadroCerrado = Time.frameCount;
 				
 			}
 			

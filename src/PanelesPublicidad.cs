@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Sends "Selected" to whatever object a new touch hits, so any panel with this script reacts, not
-/// only this one.
+/// Opens the panel's address when a new touch hits this panel.
 /// </summary>
 public class PanelesPublicidad : MonoBehaviour {
 	
@@ -14,10 +13,8 @@ public class PanelesPublicidad : MonoBehaviour {
 				Ray ray = Camera.main.ScreenPointToRay(touch.position);
 				RaycastHit hit;
 				
-				if(Physics.Raycast(ray, out hit)){
-					// SendMessage requires a receiver by default, so hitting a collider without a
-					// Selected method raises an error.
-					hit.transform.SendMessage("Selected");
+				if(Physics.Raycast(ray, out hit) && hit.transform == transform){
+					Selected();
 				}
 			}
 		}

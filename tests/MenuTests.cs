@@ -164,6 +164,13 @@ public class MenuTests : Scene
 		Input.keysDown.Add(KeyCode.Escape);
 		Host.Frame();
 		Assert.True(menu.enabled);
+
+		// The menu scene loads again: all is new but the ArbitroCambio kept from the first load.
+		foreach (string name in new[] { "ArbitroGuardar", "ArbitroTienda", "InterfazMenu", "InterfazTienda" })
+			Object.Destroy(GameObject.Find(name));
+		MenuScene();
+		OpenStore();
+		Assert.True(store.enabled);
 	}
 
 	[Fact]
@@ -186,6 +193,12 @@ public class MenuTests : Scene
 		Click(10, 10);
 		Host.Frame();
 		Assert.False(DrawnText("reloj Astral"));
+
+		Click(300, 320);
+		Input.keysDown.Add(KeyCode.Escape);
+		Host.Frame();
+		Assert.False(DrawnText("reloj Astral"));
+		Assert.True(store.enabled);
 	}
 
 	[Fact]
@@ -225,6 +238,11 @@ public class MenuTests : Scene
 		Click(200, 250);
 		Assert.Equal(300, shop.numeroDiamantes);
 		Assert.Equal(300, PlayerPrefs.GetInt("numeroDiamantes"));
+
+		Input.keysDown.Add(KeyCode.Escape);
+		Host.Frame();
+		Assert.False(store.comprarConDinero);
+		Assert.True(store.enabled);
 	}
 
 	[Fact]

@@ -59,6 +59,13 @@ public class PlayerTests : Scene
 		float left = player.tiempoNivel;
 		Host.Frame(1f);
 		Assert.Equal(left, player.tiempoNivel);
+
+		ControlPersonaje last = PlayingPlayer();
+		last.totalVidas = 1;
+		Enter(last, "Flame");
+		Enter(last, "EspadaEncantada");
+		Host.Frame();
+		Assert.Equal(2, last.EstadoDelJuego);
 	}
 
 	[Fact]

@@ -82,6 +82,7 @@ public class StartTests : Scene
 		Host.Frame();
 		Assert.Contains("http://dos.example", Host.urlsOpened);
 		Assert.DoesNotContain("http://uno.example", Host.urlsOpened);
+		Assert.Single(Host.urlsOpened);
 
 		Input.mouseHeld = true;
 		near.SendMessage("OnMouseDown");
@@ -143,6 +144,12 @@ public class StartTests : Scene
 		Assert.Equal(1, Drawn("estrellas3"));
 		Assert.Equal(0, Drawn("Nivel 2"));
 		Assert.Equal(1, Drawn("Nivel 3"));
+
+		Click(60, 580);
+		Input.keysDown.Add(KeyCode.Escape);
+		Frames(3, 0.1f);
+		Assert.False(select.menuOpciones);
+		Assert.Empty(Host.levelsLoaded);
 
 		Click(200, 270);
 		Assert.Equal(1, Drawn("cargando"));

@@ -22,6 +22,7 @@ namespace UnityEngine
 	{
 		public static float deltaTime;
 		public static float timeScale = 1;
+		public static int frameCount;
 	}
 
 	public static class Application

@@ -37,6 +37,7 @@ namespace UnityEngine
 			Input.Reset();
 			Time.deltaTime = 0;
 			Time.timeScale = 1;
+			Time.frameCount = 0;
 			Screen.width = 800;
 			Screen.height = 640;
 			GUI.skin = null;
@@ -68,15 +69,21 @@ namespace UnityEngine
 			foreach (MonoBehaviour script in scripts.ToList())
 				if (Runs(script, true))
 					Call(script, "Update");
-			drawn.Clear();
-			foreach (MonoBehaviour script in scripts.ToList())
+			// A key pressed in this frame gets an OnGUI pass of its own before the repaint pass, and
+			// Input reports it in both; what the last pass drew is what is shown.
+			for (int pass = Input.keysDown.Count > 0 ? 0 : 1; pass < 2; pass++)
 			{
-				if (!Runs(script, true))
-					continue;
-				GUI.Begin();
-				Call(script, "OnGUI");
+				drawn.Clear();
+				foreach (MonoBehaviour script in scripts.ToList())
+				{
+					if (!Runs(script, true))
+						continue;
+					GUI.Begin();
+					Call(script, "OnGUI");
+				}
+				click = null;
 			}
-			click = null;
+			Time.frameCount++;
 			gameTime += Time.deltaTime;
 			foreach (KeyValuePair<GameObject, float> due in removals.Where(r => r.Value <= gameTime).ToList())
 			{
