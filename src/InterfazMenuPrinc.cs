@@ -61,7 +61,7 @@ public class InterfazMenuPrinc : MonoBehaviour {
 		controlArbitroCambio = arbitroCambio.GetComponent<ArbitroCambio>();
 		
 		// Keeps the device screen from dimming while the menu is open.
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		// Poner el tiempo a velocidad normal.
 		Time.timeScale = 1;

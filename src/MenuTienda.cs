@@ -57,8 +57,8 @@ public class MenuTienda : MonoBehaviour {
 		controlTienda = arbitroTienda.GetComponent<ArbitroTienda>();
 		arbitroCambio = GameObject.Find("ArbitroCambio");
 		controlArbitroCambio = arbitroCambio.GetComponent<ArbitroCambio>();
-		// -1 keeps the screen awake while this menu is open.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen awake while this menu is open.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	void OnGUI(){

@@ -30,7 +30,7 @@ public class MenusSeleccion : MonoBehaviour {
 	//Cuando arranca.
 	void Start(){
 		//Asigna la velocidad 1:1
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Time.timeScale = 1;
 		
 		

@@ -26,7 +26,7 @@ public Texture2D[] menuOpcionesImagenes = new Texture2D[3];
 	public Texture2D imagenPrincipal;
 	//Cuando arranca.
 	void Start(){
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 	}
 	//Cuando interactua con la interface.

@@ -16,7 +16,7 @@ public class ScriptLogo : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		
 	}
