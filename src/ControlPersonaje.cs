@@ -335,7 +335,7 @@ public class ControlPersonaje : MonoBehaviour {
             audio.PlayOneShot(SonidoJoyas);
 
             gemasCogidas++;
-            Destroy(InfoCollision.gameObject.gameObject); 
+            Destroy(InfoCollision.gameObject); 
 
         }
 
@@ -344,7 +344,7 @@ public class ControlPersonaje : MonoBehaviour {
             audio.PlayOneShot(SonidoJoyas);
 
             gemasCogidas++;
-            Destroy(InfoCollision.gameObject.gameObject);
+            Destroy(InfoCollision.gameObject);
 
         }
 
@@ -353,7 +353,7 @@ public class ControlPersonaje : MonoBehaviour {
             audio.PlayOneShot(SonidoJoyas);
 
             gemasCogidas++;
-            Destroy(InfoCollision.gameObject.gameObject);
+            Destroy(InfoCollision.gameObject);
 
         }
 
@@ -364,7 +364,7 @@ public class ControlPersonaje : MonoBehaviour {
             // DiamanteEsp fills the gem count at once, so the win check passes on the next playing
             // frame.
             gemasCogidas = totalGemas;
-            Destroy(InfoCollision.gameObject.gameObject);
+            Destroy(InfoCollision.gameObject);
 
         }
 
@@ -375,7 +375,7 @@ public class ControlPersonaje : MonoBehaviour {
             gemasCogidas ++;
             // Joyas4 counts as a gem and also adds 5 seconds.
             tiempoNivel += 5;
-            Destroy(InfoCollision.gameObject.gameObject);
+            Destroy(InfoCollision.gameObject);
 
         }
 
@@ -385,7 +385,7 @@ public class ControlPersonaje : MonoBehaviour {
         if (InfoCollision.gameObject.name == "LibroVelocidadMenor")
         {
             objetoEspecial = velocidadMenor;
-            Destroy(InfoCollision.gameObject.gameObject);
+            Destroy(InfoCollision.gameObject);
 
 
         }
@@ -393,7 +393,7 @@ public class ControlPersonaje : MonoBehaviour {
         if (InfoCollision.gameObject.name == "LibroVelocidadMedia")
         {
             objetoEspecial = velocidadMedia;
-            Destroy(InfoCollision.gameObject.gameObject);
+            Destroy(InfoCollision.gameObject);
 
 
         }
@@ -401,7 +401,7 @@ public class ControlPersonaje : MonoBehaviour {
         if (InfoCollision.gameObject.name == "LibroVelocidadMayor")
         {
             objetoEspecial = velocidadMayor;
-            Destroy(InfoCollision.gameObject.gameObject);
+            Destroy(InfoCollision.gameObject);
 
 
         }
@@ -409,7 +409,7 @@ public class ControlPersonaje : MonoBehaviour {
         if (InfoCollision.gameObject.name == "LibroVidaMenor")
         {
             objetoEspecial = vidaMenor;
-            Destroy(InfoCollision.gameObject.gameObject);
+            Destroy(InfoCollision.gameObject);
 
             // A life is only added while below the baseline.
             if (totalVidas < vidasRetorno)
@@ -423,7 +423,7 @@ public class ControlPersonaje : MonoBehaviour {
         if (InfoCollision.gameObject.name == "LibroVidaMedia")
         {
             objetoEspecial = vidaMedia;
-            Destroy(InfoCollision.gameObject.gameObject);
+            Destroy(InfoCollision.gameObject);
 
              // The check runs before adding 2, so one below the baseline ends one above it, e.g.
              // baseline 3: 2 + 2 = 4.
@@ -440,7 +440,7 @@ public class ControlPersonaje : MonoBehaviour {
         if (InfoCollision.gameObject.name == "LibroVidaMayor")
         {
             objetoEspecial = vidaMayor;
-            Destroy(InfoCollision.gameObject.gameObject);
+            Destroy(InfoCollision.gameObject);
 
             // This pickup has no baseline cap.
             totalVidas += 5;
@@ -451,7 +451,7 @@ public class ControlPersonaje : MonoBehaviour {
         if (InfoCollision.gameObject.name == "PaqueteTiempo")
         {
             objetoEspecial = paqueteTiempo;
-            Destroy(InfoCollision.gameObject.gameObject);
+            Destroy(InfoCollision.gameObject);
             tiempoNivel += 10;
 
 
@@ -462,7 +462,7 @@ public class ControlPersonaje : MonoBehaviour {
 
             totalVidas -= 1;
             // The trap lingers for 1 second, so a new contact in that time costs another life.
-            Destroy(InfoCollision.gameObject.gameObject, 1);
+            Destroy(InfoCollision.gameObject, 1);
 
 
         }
@@ -477,7 +477,7 @@ public class ControlPersonaje : MonoBehaviour {
             totalVidas = vidasRetorno;
 
            
-            Destroy(InfoCollision.gameObject.gameObject);
+            Destroy(InfoCollision.gameObject);
 
 
         }

@@ -40,7 +40,7 @@ public class Ejemplo : MonoBehaviour
 	private void Start()
     {
         // Must run before StoreOpening and before any purchase, so it stays first in Start.
-        StoreController.Initialize((IStoreAssets) new ControlTienda());
+        StoreController.Initialize(new ControlTienda());
         // Static, so each new instance's Start replaces it.
         eventos = new EventosBown();
 

@@ -37,8 +37,8 @@ public class FlechasDireccion : MonoBehaviour
 
 	private void OnGUI()
 	{
-		this.scale.x = (float)Screen.width / this.originalWidth;
-		this.scale.y = (float)Screen.height / this.originalHeight;
+		this.scale.x = Screen.width / this.originalWidth;
+		this.scale.y = Screen.height / this.originalHeight;
 		this.scale.z = 1f;
 		GUI.skin = this.skinFlechas;
 		Matrix4x4 matrix = GUI.matrix;

@@ -189,8 +189,7 @@ public class InterfazMenuPrinc : MonoBehaviour {
 			if (GUI.Button (new Rect (150, 425, 495, 80), " ", estiloEnBlanco)) {
 				// The scene name comes from the world number, e.g. world 3 loads "Nivel3Menu".
 				// Each such scene must be in the build.
-				string tmp_EMundo = "Nivel" + mundoSeleccinado + "Menu";
-				Application.LoadLevel (tmp_EMundo);
+				Application.LoadLevel ("Nivel" + mundoSeleccinado + "Menu");
 			}
 			
 			// Boton Opciones.

@@ -40,7 +40,7 @@ public class JefeFinal1 : MonoBehaviour {
 				// must carry a Rigidbody.
 				DisparoClon.rigidbody.AddRelativeForce(0,0,-VelocidadAtaque, ForceMode.Impulse);
 				// Destruye el tiempo que le vea coloca en Inspector.
-				Destroy(DisparoClon.gameObject, TiempoVidaDisparo);
+				Destroy(DisparoClon, TiempoVidaDisparo);
 			}
 			// Se cogera si se esta en Y.
 			if(MovimientoEn == "y" || MovimientoEn == "Y"){
