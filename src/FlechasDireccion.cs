@@ -29,84 +29,84 @@ public class FlechasDireccion : MonoBehaviour
 
 	private void Start()
 	{
-		this.protagonista = GameObject.Find("Protagonista");
+		protagonista = GameObject.Find("Protagonista");
 		// The object named "Protagonista" must exist and carry ControlPersonaje, or OnGUI fails on
 		// every call.
-		FlechasDireccion.variablePersonaje = this.protagonista.GetComponent<ControlPersonaje>();
+		variablePersonaje = protagonista.GetComponent<ControlPersonaje>();
 	}
 
 	private void OnGUI()
 	{
-		this.scale.x = Screen.width / this.originalWidth;
-		this.scale.y = Screen.height / this.originalHeight;
-		this.scale.z = 1f;
-		GUI.skin = this.skinFlechas;
+		scale.x = Screen.width / originalWidth;
+		scale.y = Screen.height / originalHeight;
+		scale.z = 1f;
+		GUI.skin = skinFlechas;
 		Matrix4x4 matrix = GUI.matrix;
 		// Every rect below is laid out for an 800x640 screen. The matrix stretches them to the
 		// real screen, and x and y can stretch by different amounts.
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);
-		Rect position = new Rect(639f, 450f, 75f, 80f);
-		Rect position2 = new Rect(638f, 545f, 75f, 80f);
-		Rect position3 = new Rect(715f, 545f, 75f, 80f);
-		Rect position4 = new Rect(561f, 545f, 75f, 80f);
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
+		Rect posicionArriba = new Rect(639f, 450f, 75f, 80f);
+		Rect posicionAbajo = new Rect(638f, 545f, 75f, 80f);
+		Rect posicionDerecha = new Rect(715f, 545f, 75f, 80f);
+		Rect posicionIzquierda = new Rect(561f, 545f, 75f, 80f);
 		// All four flags are cleared every OnGUI call and set again only while a touch or tilt
 		// holds. OnGUI can run several times per frame, so each pass fully rewrites the flags.
-		FlechasDireccion.variablePersonaje.SetFlechaPantallaArriba(0);
-		FlechasDireccion.variablePersonaje.SetFlechaPantallaAbajo(0);
-		FlechasDireccion.variablePersonaje.SetFlechaPantallaIzquierda(0);
-		FlechasDireccion.variablePersonaje.SetFlechaPantallaDerecha(0);
-		GUI.skin = this.skinFlechas;
+		variablePersonaje.SetFlechaPantallaArriba(0);
+		variablePersonaje.SetFlechaPantallaAbajo(0);
+		variablePersonaje.SetFlechaPantallaIzquierda(0);
+		variablePersonaje.SetFlechaPantallaDerecha(0);
+		GUI.skin = skinFlechas;
 		if (PlayerPrefs.GetInt("acelerometro") == 0)
 		{
-			GUI.Label(position, this.flechaArriba);
-			GUI.Label(position2, this.flechaAbajo);
-			GUI.Label(position3, this.flechaDerecha);
-			GUI.Label(position4, this.flechaIzquierda);
+			GUI.Label(posicionArriba, flechaArriba);
+			GUI.Label(posicionAbajo, flechaAbajo);
+			GUI.Label(posicionDerecha, flechaDerecha);
+			GUI.Label(posicionIzquierda, flechaIzquierda);
 			foreach (Touch touch in Input.touches)
 			{
 				// Touch positions are in screen pixels with the origin at the bottom, while the
 				// GUI rects are in the 800x640 layout with the origin at the top. So the point is
 				// divided by the scale and y is flipped. At 1600x1280, a touch at (1300, 100) maps
 				// to (650, 590), which falls inside the down arrow.
-				Vector2 point = new Vector2(touch.position.x / this.scale.x, this.originalHeight - touch.position.y / this.scale.y);
-				if (position.Contains(point))
+				Vector2 point = new Vector2(touch.position.x / scale.x, originalHeight - touch.position.y / scale.y);
+				if (posicionArriba.Contains(point))
 				{
-					FlechasDireccion.variablePersonaje.SetFlechaPantallaArriba(1);
+					variablePersonaje.SetFlechaPantallaArriba(1);
 				}
-				if (position2.Contains(point))
+				if (posicionAbajo.Contains(point))
 				{
-					FlechasDireccion.variablePersonaje.SetFlechaPantallaAbajo(1);
+					variablePersonaje.SetFlechaPantallaAbajo(1);
 				}
-				if (position3.Contains(point))
+				if (posicionDerecha.Contains(point))
 				{
-					FlechasDireccion.variablePersonaje.SetFlechaPantallaDerecha(1);
+					variablePersonaje.SetFlechaPantallaDerecha(1);
 				}
-				if (position4.Contains(point))
+				if (posicionIzquierda.Contains(point))
 				{
-					FlechasDireccion.variablePersonaje.SetFlechaPantallaIzquierda(1);
+					variablePersonaje.SetFlechaPantallaIzquierda(1);
 				}
 			}
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect(580f, 480f, 200f, 160f), this.movilAcelerometro);
+			GUI.DrawTexture(new Rect(580f, 480f, 200f, 160f), movilAcelerometro);
 			if (PlayerPrefs.GetInt("modoAcelerometro") == 0)
 			{
 				if (Input.acceleration.x <= -0.3f)
 				{
-					FlechasDireccion.variablePersonaje.SetFlechaPantallaAbajo(1);
+					variablePersonaje.SetFlechaPantallaAbajo(1);
 				}
 				if (Input.acceleration.x >= 0.3f)
 				{
-					FlechasDireccion.variablePersonaje.SetFlechaPantallaArriba(1);
+					variablePersonaje.SetFlechaPantallaArriba(1);
 				}
 				if (Input.acceleration.y <= -0.3f)
 				{
-					FlechasDireccion.variablePersonaje.SetFlechaPantallaDerecha(1);
+					variablePersonaje.SetFlechaPantallaDerecha(1);
 				}
 				if (Input.acceleration.y >= 0.3f)
 				{
-					FlechasDireccion.variablePersonaje.SetFlechaPantallaIzquierda(1);
+					variablePersonaje.SetFlechaPantallaIzquierda(1);
 				}
 			}
 			else
@@ -115,19 +115,19 @@ public class FlechasDireccion : MonoBehaviour
 				// already moves the character.
 				if (Input.acceleration.x <= -0.15f)
 				{
-					FlechasDireccion.variablePersonaje.SetFlechaPantallaAbajo(1);
+					variablePersonaje.SetFlechaPantallaAbajo(1);
 				}
 				if (Input.acceleration.x >= 0.15f)
 				{
-					FlechasDireccion.variablePersonaje.SetFlechaPantallaArriba(1);
+					variablePersonaje.SetFlechaPantallaArriba(1);
 				}
 				if (Input.acceleration.y <= -0.15f)
 				{
-					FlechasDireccion.variablePersonaje.SetFlechaPantallaDerecha(1);
+					variablePersonaje.SetFlechaPantallaDerecha(1);
 				}
 				if (Input.acceleration.y >= 0.15f)
 				{
-					FlechasDireccion.variablePersonaje.SetFlechaPantallaIzquierda(1);
+					variablePersonaje.SetFlechaPantallaIzquierda(1);
 				}
 			}
 		}
