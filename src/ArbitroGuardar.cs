@@ -59,13 +59,13 @@ public class ArbitroGuardar : MonoBehaviour {
 			for(int j=1; j<7; j++){
 				string nombreDato = "Nivel"+i+"Fase"+j;
 	
-				int valorAleatorio = -1;
+				int valorInicial = -1;
 				
 				if(j==1){
-					valorAleatorio = 0;
+					valorInicial = 0;
 				}
 	
-				PlayerPrefs.SetInt(nombreDato, valorAleatorio);
+				PlayerPrefs.SetInt(nombreDato, valorInicial);
 			}
 		}
 		

@@ -76,24 +76,24 @@ public class MenuTienda : MonoBehaviour {
 		GUI.DrawTexture(new Rect(0, 0, 800, 640), imagenPrincipal);
 		if (!comprarConDinero){
 			for (int i = 0; i < 10; i ++){
-				int hOlder;
+				int hPos;
 				int hLabel;
 				int vPos;
 				int vLabel;
 				// Ten slots in three columns 270 units apart, four rows 110 apart. For i = 5:
 				// column x 270, button x 288, y = 70 + 110 * 1 = 180, label y 200.
 				if (i < 4){
-					hOlder = 0;
+					hPos = 0;
 					hLabel = 18;
 					vPos = 70 + 110 * (i);
 					vLabel = 90 + 110 * (i);
 				}else if (i < 8){
-					hOlder = 270;
+					hPos = 270;
 					hLabel = 288;
 					vPos = 70 + 110 * (i - 4);
 					vLabel = 90 + 110 * (i - 4);
 				}else{
-					hOlder = 540;
+					hPos = 540;
 					hLabel = 558;
 					vPos = 70 + 110 * (i - 8);
 					vLabel = 90 + 110 * (i - 8);
@@ -101,13 +101,13 @@ public class MenuTienda : MonoBehaviour {
 				// objetosTienda holds 0 for not owned and 1 for owned; other values draw no icon
 				// and no button for that slot.
 				if (controlTienda.objetosTienda[i] == 0 && descripcionActiva == false){
-					GUI.DrawTexture(new Rect(hOlder, vPos, 250, 130), iconosObjetos[i]);
+					GUI.DrawTexture(new Rect(hPos, vPos, 250, 130), iconosObjetos[i]);
 					if (GUI.Button(new Rect(hLabel, vLabel, 220, 100), string.Empty, estiloEnBlanco)){
 						numeroDescripcion = i;
 						descripcionActiva = true;
 					}
 				}else if (controlTienda.objetosTienda[i] == 1 && descripcionActiva == false){
-					GUI.DrawTexture(new Rect(hOlder, vPos, 250, 130), iconosObjetosComprados[i]);
+					GUI.DrawTexture(new Rect(hPos, vPos, 250, 130), iconosObjetosComprados[i]);
 					if (GUI.Button(new Rect(hLabel, vLabel, 220, 100), string.Empty, estiloEnBlanco)){
 						numeroDescripcion = i;
 						descripcionActiva = true;
@@ -181,23 +181,23 @@ public class MenuTienda : MonoBehaviour {
 			// Six money packs in two groups of three, each row 120 units lower. For k = 4: the
 			// texture is drawn at x 420, y 70 + 1 * 120 = 190.
 			for (int k = 0; k < 6; k++){	
-				int hCompra = 110;
-				int hBoton = 70;
-				int vCompra = 110;
+				int hTextura = 110;
+				int vTextura = 70;
+				int hBoton = 110;
 				int vBoton = 70;
 				if (k > 2){
-					hCompra = 420;
-					hBoton += (k - 3) * 120;
-					vCompra = 420;
+					hTextura = 420;
+					vTextura += (k - 3) * 120;
+					hBoton = 420;
 					vBoton += (k - 3) * 120;
 				}else{
-					hBoton += k * 120;
+					vTextura += k * 120;
 					vBoton += k * 120;
 				}
 				// A pack with no texture assigned is neither drawn nor clickable.
 				if (texturaCompras[k] != null){			
-					GUI.DrawTexture(new Rect(hCompra , hBoton, 260, 120), texturaCompras[k]);
-					if (GUI.Button(new Rect(vCompra , vBoton, 260, 120), " ", estiloEnBlanco)){
+					GUI.DrawTexture(new Rect(hTextura , vTextura, 260, 120), texturaCompras[k]);
+					if (GUI.Button(new Rect(hBoton , vBoton, 260, 120), " ", estiloEnBlanco)){
 						ComprarConDinero (k);
 					}
 				}
