@@ -12,7 +12,7 @@ public class LevelObjectTests : Scene
 	}
 
 	[Fact]
-	public void J25_ShootersFireNamedCopiesAlongTheirAxisAndShotsGoAway()
+	public void ShootersFireNamedCopiesAlongTheirAxisAndShotsGoAway()
 	{
 		Disparo1de1 cannon = Add<Disparo1de1>("Canon");
 		cannon.Disparo = Shot();
@@ -63,7 +63,7 @@ public class LevelObjectTests : Scene
 	}
 
 	[Fact]
-	public void J26_SpawnersTrapsTeleportersAndTheCircuitGameOver()
+	public void SpawnersTrapsTeleportersAndTheCircuitGameOver()
 	{
 		ControlPersonaje player = PlayingPlayer();
 		Collider body = player.GetComponent<Collider>();
@@ -148,7 +148,7 @@ public class LevelObjectTests : Scene
 	}
 
 	[Fact]
-	public void J27_CyclesSwitchAndRenameAndMoversPushOrTurn()
+	public void CyclesSwitchAndRenameAndMoversPushOrTurn()
 	{
 		Transform[] turners =
 		{
@@ -193,7 +193,7 @@ public class LevelObjectTests : Scene
 	}
 
 	[Fact]
-	public void J28_TheCameraTurnsOrthographicAndCameraSoundsPlayOrStop()
+	public void TheCameraTurnsOrthographicAndCameraSoundsPlayOrStop()
 	{
 		CamaraAutoAjustable adjust = Add<CamaraAutoAjustable>("Camara");
 		Camera camera = adjust.gameObject.AddComponent<Camera>();
@@ -218,7 +218,7 @@ public class LevelObjectTests : Scene
 	}
 
 	[Fact]
-	public void J29_TheMarbleMovesFollowedByItsCameraAndWinsWithEveryGem()
+	public void TheMarbleMovesFollowedByItsCameraAndWinsWithEveryGem()
 	{
 		MarbleControl marble = AddBody<MarbleControl>("Protagonista");
 		MarbleGameManager manager = Add<MarbleGameManager>("Manager");
@@ -253,7 +253,7 @@ public class LevelObjectTests : Scene
 	}
 
 	[Fact]
-	public void J30_KeyboardMoversPushAndTurnWhileArrowsAreHeld()
+	public void KeyboardMoversPushAndTurnWhileArrowsAreHeld()
 	{
 		ControlMenuPrinc hexagons = AddBody<ControlMenuPrinc>("Hexagonos");
 		MovimientoAvanzado advanced = AddBody<MovimientoAvanzado>("Avanzado");

@@ -5,7 +5,7 @@ using Xunit;
 public class MenuTests : Scene
 {
 	[Fact]
-	public void J1_FirstStartCreatesTheSaveAndLaterStartsOnlyRead()
+	public void FirstStartCreatesTheSaveAndLaterStartsOnlyRead()
 	{
 		ArbitroGuardar save = Add<ArbitroGuardar>("ArbitroGuardar");
 		Host.Frame();
@@ -20,7 +20,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void J2_SavingAPhaseKeepsItsScoreAndOpensTheNextPhaseOrWorld()
+	public void SavingAPhaseKeepsItsScoreAndOpensTheNextPhaseOrWorld()
 	{
 		ArbitroGuardar.GuardarPartida(2, 3, 2);
 		Assert.Equal(3, PlayerPrefs.GetInt("Nivel2Fase3"));
@@ -49,7 +49,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void J3_UnlockedWorldsArePickedAndTheEnterButtonLoadsTheirMenu()
+	public void UnlockedWorldsArePickedAndTheEnterButtonLoadsTheirMenu()
 	{
 		MenuScene();
 		PlayerPrefs.SetInt("NivelDesbloqueado", 2);
@@ -66,7 +66,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void J4_TheRatingPromptRatesOrClosesAndTurnsItselfOff()
+	public void TheRatingPromptRatesOrClosesAndTurnsItselfOff()
 	{
 		PlayerPrefs.SetInt("ComentarAplicacion", 1);
 		MenuScene();
@@ -85,7 +85,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void J5_TheOptionsPageSavesTheControlsAndGoesBack()
+	public void TheOptionsPageSavesTheControlsAndGoesBack()
 	{
 		MenuScene();
 		for (int i = 0; i < 3; i++)
@@ -112,7 +112,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void J6_TheHelpButtonOpensTheHelpPageAndTheExitButtonQuits()
+	public void TheHelpButtonOpensTheHelpPageAndTheExitButtonQuits()
 	{
 		MenuScene();
 		Click(150, 580);
@@ -123,7 +123,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void J7_BuyingTheNextWorldOpensOneMoreWorld()
+	public void BuyingTheNextWorldOpensOneMoreWorld()
 	{
 		MenuScene();
 		Click(250, 580);
@@ -146,7 +146,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void J8_ArbitroCambioStartsTheStoreAndSwitchesBetweenMenuAndStore()
+	public void ArbitroCambioStartsTheStoreAndSwitchesBetweenMenuAndStore()
 	{
 		MenuScene();
 		Assert.True(menu.enabled);
@@ -174,7 +174,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void J9_BuyingAnUpgradeTakesStarsAndDiamonds()
+	public void BuyingAnUpgradeTakesStarsAndDiamonds()
 	{
 		PlayerPrefs.SetInt("numeroDiamantes", 50);
 		PlayerPrefs.SetInt("EstrellasGastadas", -20);
@@ -225,7 +225,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void J10_MoneyPacksStartAPurchaseAndACompletedOneIsCreditedOnce()
+	public void MoneyPacksStartAPurchaseAndACompletedOneIsCreditedOnce()
 	{
 		MenuScene();
 		OpenMoneyPage();
@@ -272,7 +272,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void J11_StoreEventsAppearInTheStoresNotes()
+	public void StoreEventsAppearInTheStoresNotes()
 	{
 		MenuScene();
 		OpenMoneyPage();
@@ -292,7 +292,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void J12_StarsAreTheSavedScoresPlusBoughtLessSpent()
+	public void StarsAreTheSavedScoresPlusBoughtLessSpent()
 	{
 		PlayerPrefs.SetInt("ObjetosTiendaIniciados", 1);
 		PlayerPrefs.SetInt("Nivel1Fase1", 4);
@@ -314,7 +314,7 @@ public class MenuTests : Scene
 	}
 
 	[Fact]
-	public void J31_TheExampleWindowBuysItsPackAndShowsTheProductId()
+	public void TheExampleWindowBuysItsPackAndShowsTheProductId()
 	{
 		MenuScene();
 		Example example = Add<Example>("Example");

@@ -4,7 +4,7 @@ using Xunit;
 public class PlayerTests : Scene
 {
 	[Fact]
-	public void J19_OnlyTheBestTierOfEachUpgradeAppliesAndItemTenStacks()
+	public void OnlyTheBestTierOfEachUpgradeAppliesAndItemTenStacks()
 	{
 		foreach (int item in new[] { 1, 3, 4, 5, 8, 10 })
 			PlayerPrefs.SetInt("ObjetoTienda" + item, 1);
@@ -19,7 +19,7 @@ public class PlayerTests : Scene
 	}
 
 	[Fact]
-	public void J20_PlayingMovesCountsDownWarnsOnceAndWinsWithAllGems()
+	public void PlayingMovesCountsDownWarnsOnceAndWinsWithAllGems()
 	{
 		ControlPersonaje player = Player();
 		player.tiempoNivel = 12;
@@ -49,7 +49,7 @@ public class PlayerTests : Scene
 	}
 
 	[Fact]
-	public void J21_NoLivesEndTheGameAndStopTime()
+	public void NoLivesEndTheGameAndStopTime()
 	{
 		ControlPersonaje player = PlayingPlayer();
 		player.totalVidas = 0;
@@ -85,7 +85,7 @@ public class PlayerTests : Scene
 	}
 
 	[Fact]
-	public void J22_PickupsAndHazardsChangeThePlayer()
+	public void PickupsAndHazardsChangeThePlayer()
 	{
 		ControlPersonaje player = Player();
 		Host.Frame();
@@ -132,7 +132,7 @@ public class PlayerTests : Scene
 	}
 
 	[Fact]
-	public void J23_TouchedArrowsOrTiltSetThePlayersArrowsEachPass()
+	public void TouchedArrowsOrTiltSetThePlayersArrowsEachPass()
 	{
 		ControlPersonaje player = Player();
 		Add<FlechasDireccion>("Flechas");
@@ -170,7 +170,7 @@ public class PlayerTests : Scene
 	}
 
 	[Fact]
-	public void J24_TheCameraEasesBehindThePlayerAndTurnsOrLightsTheLastArrow()
+	public void TheCameraEasesBehindThePlayerAndTurnsOrLightsTheLastArrow()
 	{
 		ControlPersonaje player = Player();
 		player.transform.position = new Vector3(0, 0, 10);

@@ -15,7 +15,7 @@ public class StartTests : Scene
 	}
 
 	[Fact]
-	public void J13_ATouchedHexagonButtonSlidesTheHexagonAndTheSelectorFollows()
+	public void ATouchedHexagonButtonSlidesTheHexagonAndTheSelectorFollows()
 	{
 		MainCamera();
 		GameObject selector = new GameObject("Selector");
@@ -51,7 +51,7 @@ public class StartTests : Scene
 	}
 
 	[Fact]
-	public void J14_ATouchedLevelSquareLoadsItsSceneAfterTenFrames()
+	public void ATouchedLevelSquareLoadsItsSceneAfterTenFrames()
 	{
 		MainCamera();
 		CuadrosNiveles square = Add<CuadrosNiveles>("Cuadro");
@@ -67,7 +67,7 @@ public class StartTests : Scene
 	}
 
 	[Fact]
-	public void J15_ATouchOrClickOnAnAdPanelOpensItsAddress()
+	public void ATouchOrClickOnAnAdPanelOpensItsAddress()
 	{
 		MainCamera();
 		PanelesPublicidad near = Add<PanelesPublicidad>("Panel1");
@@ -90,7 +90,7 @@ public class StartTests : Scene
 	}
 
 	[Fact]
-	public void J16_TheLogoLoadsSceneOneAfterItsTime()
+	public void TheLogoLoadsSceneOneAfterItsTime()
 	{
 		Add<ScriptLogo>("Logo").TiempoEstancia = 2;
 		Frames(3, 0.5f);
@@ -100,7 +100,7 @@ public class StartTests : Scene
 	}
 
 	[Fact]
-	public void J17_TheLoadingObjectIsCreatedAndLoadsItsSceneOnceAfterTwoSeconds()
+	public void TheLoadingObjectIsCreatedAndLoadsItsSceneOnceAfterTwoSeconds()
 	{
 		Cargando loading = Host.Prefab("Cargando").AddComponent<Cargando>();
 		loading.NumeroEscena = 3;
@@ -116,7 +116,7 @@ public class StartTests : Scene
 	}
 
 	[Fact]
-	public void J18_TheTitlePlaysOrQuits()
+	public void TheTitlePlaysOrQuits()
 	{
 		PantallaPrincipal title = Add<PantallaPrincipal>("Titulo");
 		title.IconoCargando = new Texture2D { name = "cargando" };
@@ -131,7 +131,7 @@ public class StartTests : Scene
 	}
 
 	[Fact]
-	public void J32_APhaseButtonOfTheWorldsMenuLoadsItsSceneOnce()
+	public void APhaseButtonOfTheWorldsMenuLoadsItsSceneOnce()
 	{
 		MenusSeleccion select = Add<MenusSeleccion>("MenuSeleccion");
 		select.nivelSeleccion = 2;
@@ -159,7 +159,7 @@ public class StartTests : Scene
 	}
 
 	[Fact]
-	public void J33_TheFinalMenuLoadsTheFinalLevelOnceAndItsBackButtonTheMainMenu()
+	public void TheFinalMenuLoadsTheFinalLevelOnceAndItsBackButtonTheMainMenu()
 	{
 		MenusSeleccionFinal select = Add<MenusSeleccionFinal>("MenuSeleccionFinal");
 		select.texturaCargando = new Texture2D { name = "cargando" };
